@@ -1,0 +1,10 @@
+using UnityEngine;
+using Entitas;
+
+/// <summary>
+/// 音频组件
+/// </summary>
+[Game]
+public class AudioComponent : BaseAudioComponent
+{
+}

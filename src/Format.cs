@@ -1,0 +1,7 @@
+/// <summary>
+/// 格式
+/// </summary>
+public abstract class Format
+{
+
+}

@@ -1,0 +1,54 @@
+using DAL;
+using DG.Tweening;
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MainWindow : WindowComponent
+{
+    GameContext game;
+    private Image mStartGameImage;
+    private Button mSelectionButton;
+    private Button mClearDataButton;
+    private bool transparency = true;
+    private SaveDataConfigDAL saveDataConfigDAL;
+
+    public MainWindow()
+    {
+        game = Contexts.sharedInstance.game;
+        saveDataConfigDAL = new SaveDataConfigDAL();
+    }
+
+    public override void Init()
+    {
+        mStartGameImage = Parent.transform.Find("StartGame").GetComponent<Image>();
+        mSelectionButton = Parent.transform.Find("SelectionButton").GetComponent<Button>();
+    }
+
+    public override void Bind()
+    {
+        mSelectionButton.onClick.AddListener(OpenSelectionWindow);
+    }
+
+    public override void Refresh()
+    {
+        // Each Refresh starts another fade chain, so reopening this window adds chains that run
+        // side by side.
+        BreathingLight();
+    }
+    private void OpenSelectionWindow()
+    {
+        MenuManager.Instance.Open("SelectionWindow");
+    }
+
+    private void BreathingLight() {
+        
+        // Toggles between 0 and 1, so the fade swings between transparent and opaque every 2
+        // seconds without end.
+        transparency = !transparency;
+        mStartGameImage.DOFade(Convert.ToInt32(transparency), 2).OnComplete(BreathingLight);
+    }
+    private void OnClearData() {
+        saveDataConfigDAL.ClearLocalData();
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+/// <summary>
+/// Flag marking a brick as the ordinary type.
+/// </summary>
+[Game]
+public class OrdinaryBrickComponent : BaseBrickComponent
+{
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+/// <summary>
+/// Placement flag for ranged monsters.
+/// </summary>
+[Game]
+public class RangedMonsterComponent : BasePlacementComponent
+{
+}
