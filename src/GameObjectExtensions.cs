@@ -7,7 +7,7 @@ public static class GameObjectExtensions
     /// <summary>
     /// 设置成实体
     /// </summary>
-    public static Entitas.Entity SetConstitute(this GameObject gameObject, GameContext context)
+    public static GameEntity SetConstitute(this GameObject gameObject, GameContext context)
     {
         // A null object falls back to the origin. Only x and y of the local position are kept.
         Vector3 position = gameObject ? gameObject.transform.localPosition : Vector3.zero;

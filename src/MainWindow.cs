@@ -23,11 +23,13 @@ public class MainWindow : WindowComponent
     {
         mStartGameImage = Parent.transform.Find("StartGame").GetComponent<Image>();
         mSelectionButton = Parent.transform.Find("SelectionButton").GetComponent<Button>();
+        mClearDataButton = Parent.transform.Find(MainWindowConfig.CLEAR_DATA_BUTTON).GetComponent<Button>();
     }
 
     public override void Bind()
     {
         mSelectionButton.onClick.AddListener(OpenSelectionWindow);
+        mClearDataButton.onClick.AddListener(OnClearData);
     }
 
     public override void Refresh()

@@ -103,7 +103,7 @@ public class RangedMonsterBehaviorTree : BehaviorTree.BaseBehaviorTree
         GameObject[,] navigationTable = floorEntity.floor.NavigationTable;
         // Stops outside the board, where the first navigation cell of that column is empty, or
         // where the second is filled. Unity's bool conversion treats destroyed objects as missing.
-        if (posX > columns || posX < 0 || !navigationTable[posX, 0] || navigationTable[posX, 1])
+        if (posX >= columns || posX < 0 || !navigationTable[posX, 0] || navigationTable[posX, 1])
         {
             // The Move animation flag follows whether the monster is still walking.
             Entity.ReplaceAnimation("Move", false);

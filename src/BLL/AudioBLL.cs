@@ -51,7 +51,7 @@ namespace BLL
             
             // The press is only reported on the frame it happens, so this must run every frame.
             if(Input.GetMouseButtonDown(0))
-                game.PlayAudio("GT_Audio_UI_KeyInteraction");
+                game.PlayAudio("GT_Audio_UI_KeyInteraction", false);
         }
     }
 }

@@ -195,13 +195,13 @@ namespace BLL {
                 bricks = new List<BricksEnum>();
                 placements = new List<PlacementsEnum>();
                 for (int i = 0; i < columns; i++) {
-                    brickEnum = bricksTable.RandomProbability();
+                    brickEnum = RandomCommon.RandomProbability(bricksTable);
                     totalPassValue += Config.BRICK_PASS_VALUE[brickEnum];
                     bricks.Add(brickEnum);
 
                     // A missing brick never carries a placement, so empty slots count only their
                     // own pass value.
-                    placementEnum = BricksEnum.Null == brickEnum ? PlacementsEnum.Null : placementsTable.RandomProbability();
+                    placementEnum = BricksEnum.Null == brickEnum ? PlacementsEnum.Null : RandomCommon.RandomProbability(placementsTable);
                     totalPassValue += Config.PLACEMENT_PASS_VALUE[placementEnum];
                     placements.Add(placementEnum);
                 }

@@ -1,5 +1,4 @@
 using AbilitySystem;
-using AbilitySystem.Own;
 using Common;
 using DG.Tweening;
 using DAL;
@@ -123,7 +122,7 @@ namespace BLL
             // it this frame.
             Timer.Register(0.01f, () =>
             {
-                playerEntity.ReplaceAnimation("Injuried");
+                playerEntity.ReplaceAnimation("Injuried", string.Empty);
             });
         }
 
@@ -331,7 +330,7 @@ namespace BLL
                         game.PlaySpecialEffect(objectEntity.specialEffectInjuried);
                     }
 
-                    objectEntity.ReplaceAnimation("Injuried");           //怪物伤害
+                    objectEntity.ReplaceAnimation("Injuried", string.Empty);           //怪物伤害
                 }
             }
         }
@@ -419,7 +418,7 @@ namespace BLL
 
             specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Injuried, $"-{damage}");
 
-            playerEntity.ReplaceAnimation("Injuried");
+            playerEntity.ReplaceAnimation("Injuried", string.Empty);
         }
 
         /// <summary>
@@ -485,7 +484,7 @@ namespace BLL
                     specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Injuried, $"-{oxygen1}");
                     game.PlayAudio(entity.audio, "GT_Audio_Environment_PoisonGas");
                     game.PlaySpecialEffect(entity.specialEffect, "GT_Prefab_Effect_PoisonGas");
-                    playerEntity.ReplaceAnimation("Injuried");
+                    playerEntity.ReplaceAnimation("Injuried", string.Empty);
                     break;
 
                 case BricksEnum.OxygenBrick:        //吸氧砖
