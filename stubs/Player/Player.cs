@@ -181,7 +181,8 @@ public class Player
         }
         if (image != null)
         {
-            text.Append(" sprite=").Append(image.sprite == null ? "none" : image.sprite.name);
+            text.Append(" sprite=").Append(image.sprite == null ? "none" : image.sprite.name)
+                .Append(string.Format(CultureInfo.InvariantCulture, " alpha={0:0.##}", image.color.a));
         }
         if (button != null)
         {
