@@ -123,8 +123,7 @@ public class SetUpWindow : WindowComponent
         // example, a slider value of 7 gives a volume of 0.7.
         mVolumeOfSoundValue.text = value.ToString();
 
-        value /= 10;
-        SoundController.Instance.MusicSource.volume = value;
+        SoundController.Instance.MusicSource.volume = value / 10;
 
         // Reads the full settings record, changes one field and saves the record back, so the
         // other settings are kept.
@@ -142,8 +141,7 @@ public class SetUpWindow : WindowComponent
     {
         mSoundEffectsValue.text = value.ToString();
 
-        value /= 10;
-        SoundController.Instance.EfxSource.volume = value;
+        SoundController.Instance.EfxSource.volume = value / 10;
 
         LocalFormat format = readDataConfigDAL.GetLocalData();
         format.SoundVolume = value;

@@ -230,7 +230,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Copies serialized fields (public or [SerializeField], not [NonSerialized], not readonly, not UnityEvents),
+        /// Copies serialized fields (public or [SerializeField], not [NonSerialized], not readonly, not UnityEvents,
+        /// not dictionaries, which Unity does not serialize),
         /// from the most derived type up to the stand-in's own base classes.
         /// </summary>
         private static void CopyFields(object from, object to, Dictionary<Object, Object> map)
@@ -244,7 +245,8 @@ namespace UnityEngine
                 {
                     bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField));
                     if (!serialized || field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute))
-                        || typeof(UnityEventBase).IsAssignableFrom(field.FieldType))
+                        || typeof(UnityEventBase).IsAssignableFrom(field.FieldType)
+                        || typeof(IDictionary).IsAssignableFrom(field.FieldType))
                     {
                         continue;
                     }
