@@ -246,8 +246,12 @@ public class Player
     {
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
-        camera.AddComponent<Camera>().orthographic = true;
-        camera.transform.position = new Vector3(0, 0, -10);
+        Camera view = camera.AddComponent<Camera>();
+        view.orthographic = true;
+        // Frames the play area that the game's bounds check keeps (x -1.2 to 6.2 between the walls,
+        // y -18 to 1).
+        view.orthographicSize = 9.6f;
+        camera.transform.position = new Vector3(2.5f, -8.5f, -10);
 
         GameObject canvas = new GameObject("Canvas");
         canvas.AddComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);

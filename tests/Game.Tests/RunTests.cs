@@ -193,17 +193,17 @@ public class RunTests : IDisposable
     {
         Player player = Run();
         Transform role = Role.view.Transform;
-        // The view is 10 * 1080 / 1920 = 5.625 units wide: 192 pixels make one unit.
-        Do(player, "touch 0 960", "drag 432 960");
+        // The view is 9.6 * 2 * 1080 / 1920 = 10.8 units wide, from x -2.9: 100 pixels make one unit.
+        Do(player, "touch 540 960", "drag 765 960");
         Assert.Equal(4.75f, role.position.x, 4);
         Assert.Equal(4.75f, Role.position.x, 4);
 
-        Do(player, "drag 600 960");
+        Do(player, "drag 865 960");
         Assert.Equal(4.75f, role.position.x, 4);
         Do(player, "release", "touch 1080 960", "drag 0 960");
         Assert.Equal(4.75f, role.position.x, 4);
-        Do(player, "drag 108 960");
-        Assert.Equal(-0.3125f, role.position.x, 4);
+        Do(player, "drag 580 960");
+        Assert.Equal(-0.25f, role.position.x, 4);
         Assert.Equal(-7.258f, role.position.y, 4);
     }
 
