@@ -178,6 +178,8 @@ public class SetUpWindow : WindowComponent
         // context.
         this.CleanupEntity();
 
+        // The window is not closed on the way out, so its pause ends here.
+        Time.timeScale = 1;
         AssetManager.Instance.LoadScene("MainScene");
     }
 

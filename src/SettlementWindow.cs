@@ -150,6 +150,8 @@ public class SettlementWindow : WindowComponent
     {
         CleanupEntity();
 
+        // The window is not closed on the way out, so its pause ends here.
+        Time.timeScale = 1;
         AssetManager.Instance.LoadScene("MainScene");
     }
 

@@ -227,6 +227,7 @@ public class RunEndTests
         player.Frames(2);
         Assert.Null(player.Find("GameManager"));
         Assert.True(player.Find("Canvas/GT_Prefab_UI_MainWindow").activeSelf);
+        Assert.Equal(1, Time.timeScale);
 
         // A later game reads the saved settings back when the popup opens.
         player = Run(4, save: Application.persistentDataPath);
@@ -285,6 +286,7 @@ public class RunEndTests
         Assert.Null(player.Find("GameManager"));
         Assert.Empty(All(GameComponentsLookup.View));
         Assert.True(player.Find("Canvas/GT_Prefab_UI_MainWindow").activeSelf);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
