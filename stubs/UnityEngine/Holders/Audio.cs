@@ -8,7 +8,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Holds a clip and playback settings; Play/Stop only flip isPlaying.
-    /// Fields: m_Clip, m_Volume (default 1), m_Time, m_Loop, m_Mute, m_IsPlaying.
+    /// Fields: m_Clip, m_Volume (default 1), m_Time, m_Loop, m_IsPlaying.
     /// </summary>
     public sealed class AudioSource : AudioBehaviour
     {
@@ -16,14 +16,12 @@ namespace UnityEngine
         [SerializeField] private float m_Volume = 1f;
         [SerializeField] private float m_Time;
         [SerializeField] private bool m_Loop;
-        [SerializeField] private bool m_Mute;
         [SerializeField] private bool m_IsPlaying;
 
         public AudioClip clip { get => m_Clip; set => m_Clip = value; }
         public float volume { get => m_Volume; set => m_Volume = value; }
         public float time { get => m_Time; set => m_Time = value; }
         public bool loop { get => m_Loop; set => m_Loop = value; }
-        public bool mute { get => m_Mute; set => m_Mute = value; }
 
         /// <summary>True from Play until Stop (nothing plays, so it does not end by itself).</summary>
         public bool isPlaying => m_IsPlaying;

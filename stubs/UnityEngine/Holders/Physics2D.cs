@@ -11,17 +11,14 @@ namespace UnityEngine
 
     /// <summary>
     /// Holds a velocity that only the game (or an Impulse) changes; nothing integrates it.
-    /// Fields: m_Velocity, m_Mass (default 1), m_GravityScale (default 1).
+    /// Fields: m_Velocity, m_Mass (default 1).
     /// </summary>
     public sealed class Rigidbody2D : Component
     {
         [SerializeField] private Vector2 m_Velocity;
         [SerializeField] private float m_Mass = 1f;
-        [SerializeField] private float m_GravityScale = 1f;
 
         public Vector2 velocity { get => m_Velocity; set => m_Velocity = value; }
-        public float mass { get => m_Mass; set => m_Mass = value; }
-        public float gravityScale { get => m_GravityScale; set => m_GravityScale = value; }
 
         /// <summary>Impulse adds force / mass to the velocity; Force does nothing (no simulation).</summary>
         public void AddForce(Vector2 force, ForceMode2D mode)

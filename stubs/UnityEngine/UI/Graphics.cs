@@ -19,14 +19,12 @@ namespace UnityEngine.UI
     {
     }
 
-    /// <summary>Holds a sprite and a fill amount. Fields: m_Sprite, m_FillAmount (default 1), plus m_Color.</summary>
+    /// <summary>Holds a sprite. Fields: m_Sprite, plus m_Color.</summary>
     public class Image : MaskableGraphic
     {
         [SerializeField] private Sprite m_Sprite;
-        [SerializeField] private float m_FillAmount = 1f;
 
         public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
-        public float fillAmount { get => m_FillAmount; set => m_FillAmount = value; }
     }
 
     /// <summary>Holds a string. Field: m_Text (default ""), plus m_Color.</summary>
