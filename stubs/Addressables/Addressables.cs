@@ -124,22 +124,15 @@ namespace UnityEngine.AddressableAssets
                     asset = PrefabBuilder.Build(File.ReadAllText(file), address);
                     break;
                 case ".png":
-                    asset = Create<Sprite>();
+                    asset = new Sprite();
                     break;
                 default:
-                    AudioClip clip = Create<AudioClip>();
-                    clip.length = WavLength(File.ReadAllBytes(file));
-                    asset = clip;
+                    asset = new AudioClip(WavLength(File.ReadAllBytes(file)));
                     break;
             }
             asset.name = address;
             mLoaded[file] = asset;
             return asset;
-        }
-
-        private static T Create<T>()
-        {
-            return (T)Activator.CreateInstance(typeof(T), true);
         }
 
         /// <summary>Seconds of sound in a RIFF/WAVE file: the data chunk's size over the fmt chunk's byte rate.</summary>

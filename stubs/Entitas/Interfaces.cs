@@ -1,7 +1,6 @@
 // Small working replacement of the Entitas ECS: the interfaces, the group event delegate,
 // ContextInfo, EntitasException and SafeAERC.
 using System;
-using System.Collections.Generic;
 
 namespace Entitas
 {
@@ -96,30 +95,17 @@ namespace Entitas
         void Execute();
     }
 
-    /// <summary>An entity's retain counter (who holds on to it).</summary>
+    /// <summary>An entity's retain counter (nothing here retains entities, so it holds no count).</summary>
     public interface IAERC
     {
-        int retainCount { get; }
-
-        void Retain(object owner);
-
-        void Release(object owner);
     }
 
-    /// <summary>Retain counter that counts each owner once.</summary>
+    /// <summary>The retain counter the game's context makes for each entity.</summary>
     public sealed class SafeAERC : IAERC
     {
-        private readonly HashSet<object> mOwners = new HashSet<object>();
-
         public SafeAERC(IEntity entity)
         {
         }
-
-        public int retainCount => mOwners.Count;
-
-        public void Retain(object owner) => mOwners.Add(owner);
-
-        public void Release(object owner) => mOwners.Remove(owner);
     }
 
     /// <summary>The name of a context and the names and types of its components, by index.</summary>

@@ -24,24 +24,8 @@ namespace UnityEngine
         /// <summary>Whether SetTrigger was called for the name (nothing consumes triggers here).</summary>
         public bool GetTrigger(string name) => Get(name) != 0f;
 
-        private float Get(string name)
-        {
-            int i = m_ParameterNames.IndexOf(name);
-            return i < 0 ? 0f : m_ParameterValues[i];
-        }
+        private float Get(string name) => Parameters.Get(m_ParameterNames, m_ParameterValues, name, 0f);
 
-        private void Set(string name, float value)
-        {
-            int i = m_ParameterNames.IndexOf(name);
-            if (i < 0)
-            {
-                m_ParameterNames.Add(name);
-                m_ParameterValues.Add(value);
-            }
-            else
-            {
-                m_ParameterValues[i] = value;
-            }
-        }
+        private void Set(string name, float value) => Parameters.Set(m_ParameterNames, m_ParameterValues, name, value);
     }
 }

@@ -17,17 +17,13 @@ namespace UnityEngine
     {
         [SerializeField] private float m_Length;
 
-        internal AudioClip()
-        {
-        }
-
         internal AudioClip(float length)
         {
             m_Length = length;
         }
 
-        /// <summary>Length in seconds (set by the stubs that load the clip).</summary>
-        public float length { get => m_Length; internal set => m_Length = value; }
+        /// <summary>Length in seconds, as the loading stub read it.</summary>
+        public float length => m_Length;
     }
 
     /// <summary>A text asset holding its text. Field: m_Text.</summary>

@@ -15,45 +15,13 @@ namespace UnityEngine
         [SerializeField] private List<float> m_Floats = new List<float>();
 
         /// <summary>The offset last set for the property, zero if none.</summary>
-        public Vector2 GetTextureOffset(int nameID)
-        {
-            int i = m_OffsetIds.IndexOf(nameID);
-            return i < 0 ? Vector2.zero : m_Offsets[i];
-        }
+        public Vector2 GetTextureOffset(int nameID) => Parameters.Get(m_OffsetIds, m_Offsets, nameID, Vector2.zero);
 
-        public void SetTextureOffset(int nameID, Vector2 value)
-        {
-            int i = m_OffsetIds.IndexOf(nameID);
-            if (i < 0)
-            {
-                m_OffsetIds.Add(nameID);
-                m_Offsets.Add(value);
-            }
-            else
-            {
-                m_Offsets[i] = value;
-            }
-        }
+        public void SetTextureOffset(int nameID, Vector2 value) => Parameters.Set(m_OffsetIds, m_Offsets, nameID, value);
 
         /// <summary>The float last set for the property, 0 if none.</summary>
-        public float GetFloat(string name)
-        {
-            int i = m_FloatNames.IndexOf(name);
-            return i < 0 ? 0f : m_Floats[i];
-        }
+        public float GetFloat(string name) => Parameters.Get(m_FloatNames, m_Floats, name, 0f);
 
-        public void SetFloat(string name, float value)
-        {
-            int i = m_FloatNames.IndexOf(name);
-            if (i < 0)
-            {
-                m_FloatNames.Add(name);
-                m_Floats.Add(value);
-            }
-            else
-            {
-                m_Floats[i] = value;
-            }
-        }
+        public void SetFloat(string name, float value) => Parameters.Set(m_FloatNames, m_Floats, name, value);
     }
 }
