@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -11,7 +9,7 @@ public class AssetManagerTests
     [Fact]
     public void EachAddressHasOnePoolThatSharesAssetsAndCopiesPrefabs()
     {
-        new Player(Path.Combine(Path.GetTempPath(), "AssetManagerTests", Guid.NewGuid().ToString("N")), null).Start();
+        new Player(Play.NewSave(), null).Start();
         AssetManager assets = AssetManager.Instance;
 
         TextAsset bricks = assets.LoadAsset<TextAsset>("BrickData");

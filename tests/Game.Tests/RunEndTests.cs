@@ -7,6 +7,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// The end of a run as a user plays it from the Player: monsters and the drone, the settings popup,
@@ -28,8 +29,7 @@ public class RunEndTests
     /// </summary>
     private static Player Run(int seed, string localData = null, bool awake = false, string save = null)
     {
-        save = save ?? Path.Combine(Path.GetTempPath(), "RunEndTests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(save);
+        save = save ?? NewSave();
         if (localData != null)
         {
             File.WriteAllText(Path.Combine(save, "LocalData.json"), localData);
@@ -49,24 +49,9 @@ public class RunEndTests
         return player;
     }
 
-    private static void Click(Player player, string path)
-    {
-        Assert.Equal("", player.Execute("click " + path));
-    }
-
-    private static string Text(Player player, string path)
-    {
-        return player.Find(path).GetComponent<Text>().text;
-    }
-
     private static GameEntity[] All(int component)
     {
         return Game.GetGroup(Entitas.Matcher<GameEntity>.AllOf(component)).GetEntities();
-    }
-
-    private static string Id(GameEntity entity)
-    {
-        return entity.view.GameObject.GetInstanceID().ToString();
     }
 
     private static Vector3 At(GameEntity entity)
@@ -312,7 +297,7 @@ public class RunEndTests
     [Fact]
     public void RewardedAdsButtonStaysDisabledUntilItsAdLoadsShowsItOnAClickAndLoadsTheNext()
     {
-        Player player = new Player(Path.Combine(Path.GetTempPath(), "RunEndTests", Guid.NewGuid().ToString("N")), null);
+        Player player = new Player(NewSave(), null);
         player.Start();
         GameObject go = new GameObject("AdButton");
         go.SetActive(false);

@@ -6,6 +6,7 @@ using BLL;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// A run as a user plays it from the Player: the start of GameScene, each frame's rules, steering,
@@ -33,8 +34,7 @@ public class RunTests : IDisposable
     /// </summary>
     private static Player Run(string roleData = null, string localData = null)
     {
-        string save = Path.Combine(Path.GetTempPath(), "RunTests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(save);
+        string save = NewSave();
         foreach ((string name, string text) in new[] { ("LocalRoleData", roleData), ("LocalData", localData) }.Where(f => f.Item2 != null))
         {
             File.WriteAllText(Path.Combine(save, name + ".json"), text);
@@ -52,15 +52,11 @@ public class RunTests : IDisposable
             + "\"GT_Data_Talent_Awakening\", \"Points\": " + awake + " }, \"TalentPoints\": [ " + string.Join(", ", TALENTS.Select(
             (name, i) => "{ \"Numbering\": \"GT_Data_Talent_" + name + "\", \"Points\": " + points[i] + " }")) + " ] } }";
 
-    private static string Id(GameEntity entity) => entity.view.GameObject.GetInstanceID().ToString();
-
     private static GameEntity First(Func<GameEntity, bool> kind) => Game.GetGroup(GameMatcher.Attribute).GetEntities().First(kind);
 
     private static GameEntity[] Floors() => Game.GetGroup(GameMatcher.Floor).GetEntities().OrderByDescending(f => f.view.Transform.position.y).ToArray();
 
     private static GameEntity Pooled(int id) => Game.viewContainer.EntityPool[id];
-
-    private static string Text(Player player, string path) => player.Find(path).GetComponent<Text>().text;
 
     private static bool[] ShieldIcons(Player player) =>
         player.Find(HUD + "RoleAttributeBar/ShieldBar").transform.Cast<Transform>().Select(t => t.gameObject.activeSelf).ToArray();

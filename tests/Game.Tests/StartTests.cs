@@ -6,6 +6,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>
 /// The start of the game as a user runs it from the Player: the main menu, role selection, the talent
@@ -26,8 +27,7 @@ public class StartTests
     {
         if (save == null)
         {
-            save = Path.Combine(Path.GetTempPath(), "StartTests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(save);
+            save = NewSave();
             File.WriteAllText(Path.Combine(save, "LocalData.json"), "{ \"Depth\": 42, \"Gold\": " + gold + " }");
         }
         Player player = new Player(save, null);
@@ -42,16 +42,6 @@ public class StartTests
         Click(player, MAIN + "/SelectionButton");
         Click(player, SELECTION + "/ButtonTable/TalentButton");
         return player;
-    }
-
-    private static void Click(Player player, string path)
-    {
-        Assert.Equal("", player.Execute("click " + path));
-    }
-
-    private static string Text(Player player, string path)
-    {
-        return player.Find(path).GetComponent<Text>().text;
     }
 
     private static bool Enabled(Player player, string path)
