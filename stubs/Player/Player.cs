@@ -51,7 +51,8 @@ public class Player
     }
 
     /// <summary>
-    /// Carries out one command and gives what it prints.
+    /// Carries out one command and gives what it prints; a wrong command gives one line that names it
+    /// and what was wrong.
     /// </summary>
     public string Execute(string line)
     {
@@ -60,6 +61,18 @@ public class Player
         {
             return "";
         }
+        try
+        {
+            return Run(words);
+        }
+        catch (Exception e)
+        {
+            return words[0] + ": " + (e is IndexOutOfRangeException ? "missing argument" : e.Message);
+        }
+    }
+
+    private string Run(string[] words)
+    {
         switch (words[0])
         {
             case "frames":
@@ -68,10 +81,10 @@ public class Player
             case "click":
                 return Click(words[1]);
             case "slide":
-                Find(words[1]).GetComponent<Slider>().value = Number(words[2]);
+                At(words[1]).GetComponent<Slider>().value = Number(words[2]);
                 return "";
             case "scroll":
-                Find(words[1]).GetComponent<ScrollRect>().horizontalNormalizedPosition = Number(words[2]);
+                At(words[1]).GetComponent<ScrollRect>().horizontalNormalizedPosition = Number(words[2]);
                 return "";
             case "touch":
             case "drag":
@@ -82,14 +95,14 @@ public class Player
                 Host.SetMouse(false, mMouse);
                 return "";
             case "hit":
-                Hit(ById(words[1]), ById(words[2]), Number(words[3]));
+                Hit(Live(words[1]), Live(words[2]), Number(words[3]));
                 return "";
             case "enter":
-                ById(words[1]).SendMessage("OnTriggerEnter2D", ById(words[2]).GetComponent<Collider2D>());
-                ById(words[2]).SendMessage("OnTriggerEnter2D", ById(words[1]).GetComponent<Collider2D>());
+                Live(words[1]).SendMessage("OnTriggerEnter2D", Live(words[2]).GetComponent<Collider2D>());
+                Live(words[2]).SendMessage("OnTriggerEnter2D", Live(words[1]).GetComponent<Collider2D>());
                 return "";
             case "place":
-                ById(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), 0);
+                Live(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), 0);
                 return "";
             case "show":
                 return Show(words.Length > 1 ? words[1] : null);
@@ -124,7 +137,17 @@ public class Player
 
     public GameObject ById(string id)
     {
-        return (GameObject)UnityEngine.Object.FindById(int.Parse(id));
+        return UnityEngine.Object.FindById(int.Parse(id)) as GameObject;
+    }
+
+    private GameObject Live(string id)
+    {
+        return ById(id) ?? throw new ArgumentException("no object #" + id);
+    }
+
+    private GameObject At(string path)
+    {
+        return Find(path) ?? throw new ArgumentException("no object at " + path);
     }
 
     private static float Number(string text)
@@ -191,6 +214,12 @@ public class Player
         if (slider != null)
         {
             text.Append(" slider=").Append(slider.value.ToString(CultureInfo.InvariantCulture));
+        }
+        foreach (AudioSource source in go.mComponents.OfType<AudioSource>())
+        {
+            text.Append(" audio=").Append(source.clip == null ? "none" : source.clip.name)
+                .Append(string.Format(CultureInfo.InvariantCulture, " volume={0:0.##}", source.volume))
+                .Append(source.isPlaying ? " playing" : " stopped");
         }
         text.AppendLine();
         foreach (Transform child in node)
