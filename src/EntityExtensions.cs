@@ -21,11 +21,12 @@ public static class EntityExtensions
 	/// </summary>
 	public static void Destroy(this GameEntity entity, float duration)
 	{
-		// The entity may already be gone when the timer fires, so the flag is set only if it is
-		// still alive.
+		// The entity may already be gone when the timer fires, or reused for a new entity with
+		// another creation index, so the flag is set only if the same entity is still alive.
+		int creationIndex = entity.creationIndex;
 		Timer.Register(duration, () => 
 		{
-			if (!entity.IsEmpty())
+			if (!entity.IsEmpty() && entity.creationIndex == creationIndex)
 			{
 				entity.isDestroy = true;
 			}

@@ -37,7 +37,7 @@ public class FlyingMonsterBehaviorTree : BehaviorTree.BaseBehaviorTree
 
         // 在网格外立即停止移动
         int posX = (int)(transform.position.x + mMovingTarget.x);
-        if (posX > columns || posX < 0)
+        if (posX >= columns || posX < 0)
         {
             return BehaviorTree.Status.BH_SUCCESS;
         }

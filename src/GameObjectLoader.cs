@@ -31,9 +31,15 @@ internal class GameObjectLoader : BaseLoader
         }
         else
         {
+            // A loader made by name loads its prefab on first use.
+            if (prefab == null)
+            {
+                prefab = Load<GameObject>();
+            }
             instance = UnityEngine.Object.Instantiate(prefab);
             instance.name = name;
         }
+        instance.transform.SetParent(parent, false);
 
         references.Add(instance);
         return instance;

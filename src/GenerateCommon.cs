@@ -67,7 +67,8 @@ public class GenerateCommon
 
         int rand = Random.Range(0, prefabs.Length);
 
-        var cube = Object.Instantiate(prefabs[rand], position, rotation, parent);
+        // The default all-zero rotation means no rotation.
+        var cube = Object.Instantiate(prefabs[rand], position, (rotation.Equals(new Quaternion()) ? Quaternion.identity : rotation), parent);
         // The default all-zero scale means keep the prefab's own scale.
         cube.transform.localScale = (scale != new Vector3() ? scale : prefabs[rand].transform.localScale);
         cube.name = prefabs[rand].name;

@@ -34,8 +34,8 @@ public class MainWindow : WindowComponent
 
     public override void Refresh()
     {
-        // Each Refresh starts another fade chain, so reopening this window adds chains that run
-        // side by side.
+        // The running fade chain is killed first, so reopening this window keeps a single chain.
+        mStartGameImage.DOKill();
         BreathingLight();
     }
     private void OpenSelectionWindow()

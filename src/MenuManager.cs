@@ -133,11 +133,12 @@ public class MenuManager : Singleton<MenuManager>
 
     public void CloseAll()
     {
-        // Closes the windows but leaves them on the stack and their popups open.
+        // Each window's Close also closes its popups; the stack is then emptied.
         foreach (var vared in OpenWindowStack)
         {
             vared.Close();
         }
+        OpenWindowStack.Clear();
     }
 
     public IWindowBase GetWindow()

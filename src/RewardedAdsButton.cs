@@ -35,8 +35,8 @@ public class RewardedAdsButton : MonoBehaviour, IUnityAdsLoadListener, IUnityAds
 
         if (adUnitId.Equals(_adUnitId))
         {
-            // Each load adds another listener, so after repeated loads a click calls ShowAd more
-            // than once.
+            // The listener of an earlier load is removed first, so a click calls ShowAd once.
+            _showAdButton.onClick.RemoveListener(ShowAd);
             _showAdButton.onClick.AddListener(ShowAd);
             _showAdButton.interactable = true;
         }

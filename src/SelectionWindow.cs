@@ -64,9 +64,9 @@ public class SelectionWindow : WindowComponent
     public override void Refresh()
     {
         mPageCount = mConnect.transform.childCount;
-        // One page gives 1/0 = Infinity; for example, 3 pages give steps of 0.5, placing the pages
-        // at 0, 0.5 and 1.
-        mPageAreaSize = 1.0f / (mPageCount - 1);
+        // One page gives a step of 1, placing it at 0; for example, 3 pages give steps of 0.5,
+        // placing the pages at 0, 0.5 and 1.
+        mPageAreaSize = 1.0f / Mathf.Max(1, mPageCount - 1);
     
         // Every refresh returns to the first page.
         ChangePage(0);
@@ -146,7 +146,7 @@ public class SelectionWindow : WindowComponent
         mNowPage = pageNum;
         ChangePageText(pageNum);
 
-        // Page 0 maps to 0 and the last page maps to 1; with one page, 0 times Infinity gives NaN.
+        // Page 0 maps to 0 and the last page maps to 1.
         mScrollRect.horizontalNormalizedPosition = mNowPage * mPageAreaSize;
 
         ChangePageText(mNowPage);

@@ -17,7 +17,7 @@ public class SoundCommon
         speaker.Play();
         if (endTime > startTime)
         {
-            Timer.Register(endTime, () =>
+            Timer.Register(endTime - startTime, () =>
             {
                 speaker.Stop();
                 speaker.clip = null;
@@ -57,7 +57,7 @@ public class SoundCommon
         audioSource.Play();
 
         //播放制定时间
-        float duration = (endTime > startTime) ? endTime : (audio.length - startTime);
+        float duration = (endTime > startTime) ? (endTime - startTime) : (audio.length - startTime);
         Object.Destroy(speaker.gameObject, duration);
 
         return speaker;

@@ -110,16 +110,18 @@ public class Talent : MonoBehaviour
     /// <summary>
     /// 激活天赋
     /// </summary>
-    public void OnActivateTalent(RoleFormat format)
+    /// <returns>Whether a level was bought.</returns>
+    public bool OnActivateTalent(RoleFormat format)
     {
         // A locked awake talent (-1) cannot be bought; a completed one is not rejected here.
-        if (mActivatePoints < 0) { return; }
+        if (mActivatePoints < 0) { return false; }
         LocalFormat localData = readDataConfigDAL.GetLocalData();
 
         // The price is read before the increment, so it is the cost of the next level, e.g. points
         // 1 uses AttributeBoost[1].Price.
         var price = mTalentFormat.IsAwake ? 100 : mTalentFormat.AttributeBoost[mActivatePoints].Price;
-        if (localData.Gold >= price)
+        bool bought = localData.Gold >= price;
+        if (bought)
         {
             mActivatePoints += 1;
             localData.Gold -= price;
@@ -132,6 +134,7 @@ public class Talent : MonoBehaviour
         // Reselecting runs even when gold is short, so the info panel shows the current state
         // either way.
         OnCheckedTalent();
+        return bought;
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ public class TalentTree : MonoBehaviour
     private void ActivateAwakeTalent(Talent talent)
     {
         var flag = true;
-        talent.OnActivateTalent(mRoleFormat);
+        var bought = talent.OnActivateTalent(mRoleFormat);
         // Completion is checked after the purchase, so buying the last level of the last talent
         // unlocks the awake talent at once.
         foreach (var element in mTalents)
@@ -101,7 +101,8 @@ public class TalentTree : MonoBehaviour
         // completion state.
         mAwake.Init(awakeFormat, point);
 
-        game.PlayAudio("GT_Audio_UI_SkillPointUpgrade", false);
+        // The upgrade sound plays only when a level was bought.
+        if (bought) { game.PlayAudio("GT_Audio_UI_SkillPointUpgrade", false); }
         talentTreeWindowBLL.DisplayGold();
     }
 
@@ -110,8 +111,7 @@ public class TalentTree : MonoBehaviour
     /// </summary>
     private void OnAwakeTalent()
     {
-        mAwake.OnActivateTalent(mRoleFormat);
-        game.PlayAudio("GT_Audio_UI_SkillPointUpgrade", false);
+        if (mAwake.OnActivateTalent(mRoleFormat)) { game.PlayAudio("GT_Audio_UI_SkillPointUpgrade", false); }
         talentTreeWindowBLL.DisplayGold();
     }
 }

@@ -69,7 +69,7 @@ public abstract class WindowComponent : IWindowBase
         {
             if (childWindow != null) childWindow.OnPreCloseWindow();
 
-            childWindow.Close();
+            if (childWindow != null) childWindow.Close();
 
             if (childWindow != null) childWindow.OnPostCloseWindow();
         }

@@ -55,9 +55,9 @@ namespace BLL
                     }
 
                     float currentTime = 0.0f;
-                    if (particleSystem.emission.rateOverDistanceMultiplier <= 0)
+                    if (particleSystem.emission.rateOverTimeMultiplier <= 0)
                     {
-                        // A system without rate-over-distance emission lasts delay + particle
+                        // A system without rate-over-time emission lasts delay + particle
                         // lifetime; one with it lasts delay + max(duration, lifetime). The longest
                         // system sets the overall time.
                         currentTime = particleSystem.main.startDelayMultiplier + particleSystem.main.startLifetimeMultiplier;

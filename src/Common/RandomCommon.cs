@@ -15,7 +15,7 @@ namespace Common
         {
             for (var index = 0; index < original.Count; index++)
             {
-                var randomIndex = UnityEngine.Random.Range(0, original.Count);
+                var randomIndex = UnityEngine.Random.Range(index, original.Count);
 
                 if (randomIndex != index)
                 {

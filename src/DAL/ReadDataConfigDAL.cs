@@ -67,16 +67,16 @@ namespace DAL {
         }
 
         /// <summary>
-        /// A miss replaces the entire local table with a new dictionary built from RoleData. Every
-        /// local entry is replaced, not only the missing one, and nothing is saved here. A
-        /// numbering absent from RoleData too still returns null.
+        /// A miss adds that role's entry from RoleData to the local table, keeping the other local
+        /// entries, and nothing is saved here. A numbering absent from RoleData too still returns
+        /// null.
         /// </summary>
         public RoleFormat GetLocalRoleData(string numbering) {
             try {
                 LocalRoleDataConfig localRoleData = ReferenceCollector.Instance.Get<LocalRoleDataConfig>("LocalRoleData");
                 if (!localRoleData.LocalRoleData_Dict.ContainsKey(numbering)) {
                     RoleDataConfig roleData = ReferenceCollector.Instance.Get<RoleDataConfig>("RoleData");
-                    localRoleData.LocalRoleData_Dict = new Dictionary<string, RoleFormat>(roleData.RoleData_Dict);
+                    localRoleData.LocalRoleData_Dict[numbering] = roleData.RoleData_Dict[numbering];
                 }
                 return localRoleData.LocalRoleData_Dict[numbering];
             } catch (System.Exception exception) {

@@ -80,6 +80,12 @@ namespace DG.Tweening
             }));
         }
 
+        /// <summary>Kills the target's live tweens without completing them; returns how many.</summary>
+        public static int DOKill(this Component target)
+        {
+            return DOTween.mActive.RemoveAll(tween => ReferenceEquals(tween.mTarget, target));
+        }
+
         private static float Lerp(float from, float to, float t)
         {
             return from + (to - from) * t;

@@ -66,7 +66,7 @@ namespace DG.Tweening
         internal bool mDone;
         internal bool mKilled;
         internal TweenCallback mOnComplete;
-        private readonly UnityEngine.Object mTarget;
+        internal readonly UnityEngine.Object mTarget;
         private readonly Func<Action<float>> mBegin;
         private Action<float> mSet;
 

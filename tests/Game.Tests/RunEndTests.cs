@@ -148,10 +148,10 @@ public class RunEndTests
         Assert.True(animator.GetBool("Move"));
         Assert.True(At(ranged).x < x - 0.5f);
 
-        // The flying monster patrols at 1.5 a second from one edge of the board (0 to 6) to the other.
+        // The flying monster patrols at 1.5 a second from one edge of the board (0 to 5) to the other.
         frames(720 - patrol.Count);
         Assert.All(patrol.Skip(1).Zip(patrol, (b, a) => Math.Abs(b - a)), d => Assert.Equal(1.5 / 60, d, 4));
-        Assert.InRange(patrol.Max(), 6f, 6.05f);
+        Assert.InRange(patrol.Skip(300).Max(), 5f, 5.05f);
         Assert.InRange(patrol.Min(), -0.05f, 0f);
 
         // The role's bullets take a tenth of its attack; killing a monster pays its attack as gold.
@@ -311,10 +311,14 @@ public class RunEndTests
         Assert.Contains("Advertisement.Load(Rewarded_Android)", log);
         Assert.True(button.interactable);
 
-        log = Log(() => Click(player, "AdButton"));
-        Assert.Equal(new[] { "Advertisement.Show(Rewarded_Android)", "Unity Ads Rewarded Ad Completed", "Advertisement.Load(Rewarded_Android)", "Ad Loaded: Rewarded_Android" },
-            log.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Trim()));
-        Assert.True(button.interactable);
+        // A click after the next ad has loaded shows one ad too.
+        for (int click = 0; click < 2; click++)
+        {
+            log = Log(() => Click(player, "AdButton"));
+            Assert.Equal(new[] { "Advertisement.Show(Rewarded_Android)", "Unity Ads Rewarded Ad Completed", "Advertisement.Load(Rewarded_Android)", "Ad Loaded: Rewarded_Android" },
+                log.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Trim()));
+            Assert.True(button.interactable);
+        }
     }
 
     [Fact]

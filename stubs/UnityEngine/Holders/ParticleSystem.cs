@@ -4,7 +4,7 @@ namespace UnityEngine
     /// <summary>
     /// Holds the values of its main and emission modules.
     /// Fields: m_Duration (5), m_Loop (true), m_StartDelay (0), m_StartLifetime (5), m_EmissionEnabled (true),
-    /// m_RateOverDistance (0).
+    /// m_RateOverTime (10).
     /// </summary>
     public sealed class ParticleSystem : Component
     {
@@ -13,7 +13,7 @@ namespace UnityEngine
         [SerializeField] private float m_StartDelay = 0f;
         [SerializeField] private float m_StartLifetime = 5f;
         [SerializeField] private bool m_EmissionEnabled = true;
-        [SerializeField] private float m_RateOverDistance = 0f;
+        [SerializeField] private float m_RateOverTime = 10f;
 
         public MainModule main => new MainModule(this);
 
@@ -46,7 +46,7 @@ namespace UnityEngine
             }
 
             public bool enabled => mSystem.m_EmissionEnabled;
-            public float rateOverDistanceMultiplier => mSystem.m_RateOverDistance;
+            public float rateOverTimeMultiplier => mSystem.m_RateOverTime;
         }
     }
 }
