@@ -49,18 +49,18 @@ public class GameWindow : WindowComponent
 
     public override void Init()
     {
-        mRoleImage = Parent.transform.Find("Scoreboard/RoleAttributeBar/RoleIcon").GetComponent<Image>();
-        mOxygenBarSlider = Parent.transform.Find("Scoreboard/RoleAttributeBar/OxygenBar").GetComponent<Slider>();
+        mRoleImage = Parent.transform.Find(GameWindowConfig.ROLE_ICON).GetComponent<Image>();
+        mOxygenBarSlider = Parent.transform.Find(GameWindowConfig.OXYGEN_BAR).GetComponent<Slider>();
         // Each path must match the prefab hierarchy exactly, or Find returns null and GetComponent
         // throws.
-        mOxygenBarValueText = Parent.transform.Find("Scoreboard/RoleAttributeBar/OxygenBar/HahdleScope/Value").GetComponent<Text>();
-        mDepthValueText = Parent.transform.Find("Scoreboard/Depth/Value").GetComponent<Text>();
-        mGoldValueText = Parent.transform.Find("Scoreboard/Gold/Value").GetComponent<Text>();
-        mSetUpButton = Parent.transform.Find("SetUpButton").GetComponent<Button>();
+        mOxygenBarValueText = Parent.transform.Find(GameWindowConfig.OXYGEN_BAR_VALUE).GetComponent<Text>();
+        mDepthValueText = Parent.transform.Find(GameWindowConfig.DEPTH_VALUE).GetComponent<Text>();
+        mGoldValueText = Parent.transform.Find(GameWindowConfig.GOLD_VALUE).GetComponent<Text>();
+        mSetUpButton = Parent.transform.Find(GameWindowConfig.SET_UP_BUTTON).GetComponent<Button>();
 
-        UnityEngine.Transform transform = Parent.transform.Find("Scoreboard/RoleAttributeBar/ShieldBar");
+        UnityEngine.Transform shieldBar = Parent.transform.Find(GameWindowConfig.SHIELD_BAR);
         // Every direct child of ShieldBar is one shield icon, listed in hierarchy order.
-        mShieldBar = transform.Cast<UnityEngine.Transform>().Select(shield => shield.gameObject).ToList();
+        mShieldBar = shieldBar.Cast<UnityEngine.Transform>().Select(shield => shield.gameObject).ToList();
     }
 
     public override void Bind()

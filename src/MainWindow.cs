@@ -21,8 +21,8 @@ public class MainWindow : WindowComponent
 
     public override void Init()
     {
-        mStartGameImage = Parent.transform.Find("StartGame").GetComponent<Image>();
-        mSelectionButton = Parent.transform.Find("SelectionButton").GetComponent<Button>();
+        mStartGameImage = Parent.transform.Find(MainWindowConfig.START_GAME).GetComponent<Image>();
+        mSelectionButton = Parent.transform.Find(MainWindowConfig.SELECTION_BUTTON).GetComponent<Button>();
         mClearDataButton = Parent.transform.Find(MainWindowConfig.CLEAR_DATA_BUTTON).GetComponent<Button>();
     }
 

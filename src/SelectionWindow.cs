@@ -39,16 +39,16 @@ public class SelectionWindow : WindowComponent
     
     public override void Init()
     {
-        mScoreRecord = Parent.transform.Find("InfoBox/ScoreRecord/Value").GetComponent<Text>();
-        mGole = Parent.transform.Find("InfoBox/Gold/Value").GetComponent<Text>();
-        mCrystal = Parent.transform.Find("InfoBox/Crystal/Value").GetComponent<Text>();
-        mRoleName = Parent.transform.Find("SelectionBox/RoleName/Text").GetComponent<Text>();
-        mPlayButton = Parent.transform.Find("ButtonTable/PlayGame").GetComponent<Button>();
-        mTalentButton = Parent.transform.Find("ButtonTable/TalentButton").GetComponent<Button>();
-        mLastButton = Parent.transform.Find("SelectionBox/LastButton").GetComponent<Button>();
-        mNextButton = Parent.transform.Find("SelectionBox/NextButton").GetComponent<Button>();
-        mConnect = Parent.transform.Find("SelectionBox/ScrollView/Viewport/Content").GetComponent<HorizontalLayoutGroup>();
-        mScrollRect = Parent.transform.Find("SelectionBox/ScrollView").GetComponent<ScrollRect>();
+        mScoreRecord = Parent.transform.Find(SelectionWindowConfig.SCORE_RECORD_VALUE).GetComponent<Text>();
+        mGole = Parent.transform.Find(SelectionWindowConfig.GOLD_VALUE).GetComponent<Text>();
+        mCrystal = Parent.transform.Find(SelectionWindowConfig.CRYSTAL_VALUE).GetComponent<Text>();
+        mRoleName = Parent.transform.Find(SelectionWindowConfig.ROLE_NAME_TEXT).GetComponent<Text>();
+        mPlayButton = Parent.transform.Find(SelectionWindowConfig.PLAY_GAME).GetComponent<Button>();
+        mTalentButton = Parent.transform.Find(SelectionWindowConfig.TALENT_BUTTON).GetComponent<Button>();
+        mLastButton = Parent.transform.Find(SelectionWindowConfig.LAST_BUTTON).GetComponent<Button>();
+        mNextButton = Parent.transform.Find(SelectionWindowConfig.NEXT_BUTTON).GetComponent<Button>();
+        mConnect = Parent.transform.Find(SelectionWindowConfig.CONTENT).GetComponent<HorizontalLayoutGroup>();
+        mScrollRect = Parent.transform.Find(SelectionWindowConfig.SCROLL_VIEW).GetComponent<ScrollRect>();
         LoadRoleCard();
     }
 

@@ -49,16 +49,16 @@ public class SetUpWindow : WindowComponent
 	/// </summary>
 	public override void Init()
 	{
-		mVolumeOfSoundSlider = Parent.transform.Find("ButtonTable/SetVolumeOfSound/Slider").GetComponent<Slider>();
-		mVolumeOfSoundValue = Parent.transform.Find("ButtonTable/SetVolumeOfSound/Slider/Value").GetComponent<Text>();
+		mVolumeOfSoundSlider = Parent.transform.Find(SetUpWindowConfig.VOLUME_OF_SOUND).GetComponent<Slider>();
+		mVolumeOfSoundValue = Parent.transform.Find(SetUpWindowConfig.VOLUME_OF_VALUE).GetComponent<Text>();
 
-        mSoundEffectsSlider = Parent.transform.Find("ButtonTable/SetSoundEffects/Slider").GetComponent<Slider>();
-		mSoundEffectsValue = Parent.transform.Find("ButtonTable/SetSoundEffects/Slider/Value").GetComponent<Text>();
+        mSoundEffectsSlider = Parent.transform.Find(SetUpWindowConfig.SOUND_EFFECTS_SLIDER).GetComponent<Slider>();
+		mSoundEffectsValue = Parent.transform.Find(SetUpWindowConfig.SOUND_EFFECTS_VALUE).GetComponent<Text>();
 
-        mVibrationSlider = Parent.transform.Find("ButtonTable/SetVibration/Slider").GetComponent<Slider>();
+        mVibrationSlider = Parent.transform.Find(SetUpWindowConfig.VIBRATION_SLIDER).GetComponent<Slider>();
 
-        mContinueGameButton = Parent.transform.Find("ButtonTable/ContinueGame").GetComponent<Button>();
-        mBackToTheMenuButton = Parent.transform.Find("ButtonTable/BackToTheMenu").GetComponent<Button>();
+        mContinueGameButton = Parent.transform.Find(SetUpWindowConfig.CONTINUE_GAME_BUTTON).GetComponent<Button>();
+        mBackToTheMenuButton = Parent.transform.Find(SetUpWindowConfig.BACK_TO_THE_MENU_BUTTON).GetComponent<Button>();
     }
 
     /// <summary>

@@ -42,13 +42,13 @@ public class SettlementWindow : WindowComponent
 
     public override void Init()
 	{
-		mFractionText = Parent.transform.Find("ScoreCalculation/Fraction").GetComponent<Text>();
-		mNewRecordText = Parent.transform.Find("ScoreCalculation/Fraction/NewRecord").GetComponent<Text>();
-		mGoldText = Parent.transform.Find("ScoreCalculation/Gold/Value").GetComponent<Text>();
+		mFractionText = Parent.transform.Find(SettlementWindowConfig.FRACTION_TEXT).GetComponent<Text>();
+		mNewRecordText = Parent.transform.Find(SettlementWindowConfig.NEW_RECORD_TEXT).GetComponent<Text>();
+		mGoldText = Parent.transform.Find(SettlementWindowConfig.GOLD_VALUE).GetComponent<Text>();
 
-		mAgainButton = Parent.transform.Find("ButtonTable/Again").GetComponent<Button>();
-		mBackToTheMenuButton = Parent.transform.Find("ButtonTable/BackToTheMenu").GetComponent<Button>();
-		mResurrectionButton = Parent.transform.Find("ScoreCalculation/ResurrectionButton").GetComponent<Button>();
+		mAgainButton = Parent.transform.Find(SettlementWindowConfig.AGAIN_BUTTON).GetComponent<Button>();
+		mBackToTheMenuButton = Parent.transform.Find(SettlementWindowConfig.BACK_TO_THE_MENU_BUTTON).GetComponent<Button>();
+		mResurrectionButton = Parent.transform.Find(SettlementWindowConfig.RESURRECTION_BUTTON).GetComponent<Button>();
     }
 
     public override void Bind()

@@ -130,20 +130,20 @@ public class TalentTreeWindow : WindowComponent
     public override void Init()
     {
         //头部
-        mScoreRecord = Parent.transform.Find("InfoBox/ScoreRecord/Value").GetComponent<Text>();
-        mGoldValueText = Parent.transform.Find("InfoBox/Gold/Value").GetComponent<Text>();
-		mCrystal = Parent.transform.Find("InfoBox/Crystal/Value").GetComponent<Text>();
+        mScoreRecord = Parent.transform.Find(TalentTreeWindowConfig.SCORE_RECORD_VALUE).GetComponent<Text>();
+        mGoldValueText = Parent.transform.Find(TalentTreeWindowConfig.GOLD_VALUE).GetComponent<Text>();
+		mCrystal = Parent.transform.Find(TalentTreeWindowConfig.CRYSTAL_VALUE).GetComponent<Text>();
 
         //天赋树
-        mTalentTree = Parent.transform.Find("TalentTree").GetComponent<TalentTree>();
+        mTalentTree = Parent.transform.Find(TalentTreeWindowConfig.TALENT_TREE).GetComponent<TalentTree>();
 
         //天赋详情
-        mTalentName = Parent.transform.Find("TalentInfo/Name/Text").GetComponent<Text>();
-        mTalentDescription = Parent.transform.Find("TalentInfo/Description").GetComponent<Text>();
+        mTalentName = Parent.transform.Find(TalentTreeWindowConfig.TALENT_NAME).GetComponent<Text>();
+        mTalentDescription = Parent.transform.Find(TalentTreeWindowConfig.TALENT_DESCRIPTION).GetComponent<Text>();
 
-        mBuyButton = Parent.transform.Find("BuyButton").GetComponent<Button>();
+        mBuyButton = Parent.transform.Find(TalentTreeWindowConfig.BUY_BUTTON).GetComponent<Button>();
 
-        mCloseWindowButton = Parent.transform.Find("CloseWindowButton").GetComponent<Button>();
+        mCloseWindowButton = Parent.transform.Find(TalentTreeWindowConfig.CLOSE_WINDOW_BUTTON).GetComponent<Button>();
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace BLL
             bulletEntity.AddBullet(entity);
 
             bulletEntity.SetColliderDetection();
-            bulletEntity.AddTriggerEnterAction("子弹命中", gameRulesBLL.BulletCollider);
+            bulletEntity.AddTriggerEnterAction(ColliderDetectionConfig.BULLET_HIT, gameRulesBLL.BulletCollider);
             // The bullet is removed after lifeTime even if it hits nothing.
             bulletEntity.Destroy(lifeTime);
 

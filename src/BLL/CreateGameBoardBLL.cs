@@ -107,7 +107,7 @@ namespace BLL {
             entity.AddFloor(brickIDs, placementIDs, navigationTable);
 
             entity.SetColliderDetection();
-            entity.AddTriggerEnterAction("到达楼层", this.gameRulesBLL.FloorCollider);
+            entity.AddTriggerEnterAction(ColliderDetectionConfig.ARRIVAL_FLOOR, this.gameRulesBLL.FloorCollider);
             
             return floor;
         }
@@ -259,7 +259,7 @@ namespace BLL {
                 // 普通地砖
                 case BricksEnum.OrdinaryBrick:
                     entity.isOrdinaryBrick = true;
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_OrdinaryBrickBreak" }, false);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_DamagedBrick" },
@@ -273,7 +273,7 @@ namespace BLL {
                     entity.isGoldBrick = true;
                     attributeComponent.AddNumeric(AttributeType.AttackPower, effectValue * times);
 
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_GetGold" }, false);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_DamagedBrick" },
@@ -288,7 +288,7 @@ namespace BLL {
                     entity.isToxicBrick = true;
                     attributeComponent.AddNumeric(AttributeType.AttackPower, effectValue * times);
 
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_PoisonGas" }, false);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_DamagedBrick" },
@@ -301,7 +301,7 @@ namespace BLL {
                 // 黑砖
                 case BricksEnum.BlackBrick:
                     entity.isBlackBrick = true;
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_OrdinaryBrickBreak" }, false);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_DamagedBrick" },
@@ -317,7 +317,7 @@ namespace BLL {
                     // Oxygen gain is not scaled by depth, unlike the attack values of the other
                     // bricks.
                     attributeComponent.AddNumeric(AttributeType.OxygenValue, effectValue);
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_TreatOxygen" }, false);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_OxygenBubbles" },
@@ -336,7 +336,7 @@ namespace BLL {
                     attributeComponent.AddNumeric(AttributeType.OxygenValue, effectValue * 10);
                     entity.AddSpecialEffectInjuried(new string[] { "GT_Prefab_Effect_DamagedBrick" },
                         entity.position.GetVector2, entity.view.Parent);
-                    entity.AddCollisionEnterAction("地砖碰撞下降", this.gameRulesBLL.BricksHitSink);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.BRICKS_HIT_SINK, this.gameRulesBLL.BricksHitSink);
 
                     // Audio and effect are added empty here, unlike the named sources the other
                     // brick kinds get.
@@ -372,7 +372,7 @@ namespace BLL {
                 // 地刺
                 case PlacementsEnum.Spikeweed:
                     entity.isSpikeweed = true;
-                    entity.AddCollisionEnterAction("踩到地刺", this.gameRulesBLL.SpikeweedCollision);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.STEPPED_ON_SPIKEWEED, this.gameRulesBLL.SpikeweedCollision);
 
                     entity.AddAudioAttackSource(new string[] { "GT_Audio_Environment_NeedleStickInjury" }, false);
 
@@ -387,7 +387,7 @@ namespace BLL {
 
                     entity.SetBehaviorTree();
                     entity.AddAnimation(rangedMonsterAnimator, null, null);
-                    entity.AddCollisionEnterAction("触碰怪物", this.gameRulesBLL.MonsterCollision);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.TOUCH_THE_MONSTER, this.gameRulesBLL.MonsterCollision);
 
                     entity.AddAudioAttackSource(new string[] { "GT_Audio_Item_BulletShooting" }, false);
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_KillMonsters" }, false);
@@ -402,7 +402,7 @@ namespace BLL {
 
                     entity.SetBehaviorTree();
                     entity.AddAnimation(flyingMonsterAnimator, null, null);
-                    entity.AddCollisionEnterAction("触碰怪物", this.gameRulesBLL.MonsterCollision);
+                    entity.AddCollisionEnterAction(ColliderDetectionConfig.TOUCH_THE_MONSTER, this.gameRulesBLL.MonsterCollision);
 
                     entity.AddAudioDeathSource(new string[] { "GT_Audio_Environment_KillMonsters" }, false);
 

@@ -358,7 +358,7 @@ namespace BLL
                 gameWindowBLL.DisplayDepth(currentDistance);
 
                 // The trigger is removed so one floor counts only once.
-                entity.RemoveTriggerEnterAction("到达楼层");       //移除触发事件
+                entity.RemoveTriggerEnterAction(ColliderDetectionConfig.ARRIVAL_FLOOR);       //移除触发事件
             }
         }
 

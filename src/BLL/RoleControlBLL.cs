@@ -33,8 +33,8 @@ namespace BLL
             var roleEntity = (GameEntity)gameObject.SetConstitute(game);
             roleEntity.isControllable = true;
             roleEntity.SetColliderDetection();
-            roleEntity.AddCollisionEnterAction("人物弹跳", gameRulesBLL.RolePinball);
-            roleEntity.AddCollisionEnterAction("人物攻击", gameRulesBLL.RoleAttack);
+            roleEntity.AddCollisionEnterAction(ColliderDetectionConfig.ROLE_BOUNCE, gameRulesBLL.RolePinball);
+            roleEntity.AddCollisionEnterAction(ColliderDetectionConfig.ROLE_ATTACK, gameRulesBLL.RoleAttack);
             roleEntity.AddAnimation(animator, null, null);
             // The attribute must be set and initialised before ApplyTalentTree, which adds
             // modifiers to it.
