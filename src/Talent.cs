@@ -42,7 +42,6 @@ public class Talent : MonoBehaviour
     /// </summary>
     private void Refresh()
     {
-        Button button = GetComponent<Button>();
         if (mTalentFormat.IsAwake)
         {
             // The awake talent has a single level, so any value of 1 is treated as complete,

@@ -20,7 +20,7 @@ namespace BLL
             var game = Contexts.sharedInstance.game;
 
             var gameObject = itemDAL.CreateBullet(numbering, position);
-            var bulletEntity = (GameEntity)gameObject.SetConstitute(game);
+            var bulletEntity = gameObject.SetConstitute(game);
             // Stores the shooter so BulletCollider can tell player bullets from monster bullets.
             bulletEntity.AddBullet(entity);
 

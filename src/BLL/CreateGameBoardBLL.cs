@@ -224,11 +224,9 @@ namespace BLL {
             placements = new List<PlacementsEnum>();
 
             for (int i = 0; i < columns; i++) {
-                BricksEnum brick = BricksEnum.OxygenBrick;
-                bricks.Add(brick);
+                bricks.Add(BricksEnum.OxygenBrick);
 
-                PlacementsEnum placement = PlacementsEnum.Null;
-                placements.Add(placement);
+                placements.Add(PlacementsEnum.Null);
             }
         }
 

@@ -47,8 +47,7 @@ namespace BLL
             }
 
             // With no press, the player's own position is returned, so no movement happens.
-            var pos = (Vector2)transform.position;
-            return new Vector2(pos.x, pos.y);
+            return transform.position;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace BLL
             var gameObject = itemDAL.CreateItem(numbering, spawnpoint);
             var animator = gameObject.GetComponent<Animator>();
 
-            var drillEntity = (GameEntity)gameObject.SetConstitute(game);
+            var drillEntity = gameObject.SetConstitute(game);
             drillEntity.isDrill = true;
 
             drillEntity.AddAnimation(animator, null, null);
@@ -36,7 +36,7 @@ namespace BLL
             var gameObject = itemDAL.CreateItem(numbering, spawnpoint);
             var material = gameObject.GetComponent<SpriteRenderer>().material;
 
-            var shieldEntity = (GameEntity)gameObject.SetConstitute(game);
+            var shieldEntity = gameObject.SetConstitute(game);
             // Dissolve value 0 means the shield starts fully shown; GameRulesBLL sets it to 1.2
             // when the shield breaks.
             shieldEntity.AddShield(material, 0.0f);
@@ -57,7 +57,7 @@ namespace BLL
             var data = readDataConfigDAL.GetDroneData(numbering);
             var gameObject = itemDAL.CreateItem(numbering, spawnpoint);
 
-            var droneEntity = (GameEntity)gameObject.SetConstitute(game);
+            var droneEntity = gameObject.SetConstitute(game);
             droneEntity.isDrone = true;
             // Drone stats come from the drone config read by the same numbering as its prefab.
             droneEntity.SetInformation(data);

@@ -30,7 +30,7 @@ namespace BLL
 
             var animator = gameObject.transform.Find("RoleSprite").GetComponent<Animator>();
 
-            var roleEntity = (GameEntity)gameObject.SetConstitute(game);
+            var roleEntity = gameObject.SetConstitute(game);
             roleEntity.isControllable = true;
             roleEntity.SetColliderDetection();
             roleEntity.AddCollisionEnterAction(ColliderDetectionConfig.ROLE_BOUNCE, gameRulesBLL.RolePinball);

@@ -29,8 +29,7 @@ namespace BLL
             }
             // A placeholder card is always added after the real roles, even when the array is
             // empty.
-            var numbering1 = "GT_Prefab_UI_UnknownRoleCard";
-            windowDAL.CreateRoleCard(numbering1, connect);
+            windowDAL.CreateRoleCard("GT_Prefab_UI_UnknownRoleCard", connect);
         }
     }
 }

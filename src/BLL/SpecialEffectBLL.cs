@@ -89,7 +89,7 @@ namespace BLL
             var game = Contexts.sharedInstance.game;
             var position = creator.view.Transform.position;
             var gameObject = specialEffectDAL.CreateValueDisplay(valueDisplayType, position);
-            var entity = (GameEntity)gameObject.SetConstitute(game);
+            var entity = gameObject.SetConstitute(game);
             var valueText = gameObject.GetComponent<Text>();
             valueText.text = value;
 

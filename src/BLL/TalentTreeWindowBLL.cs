@@ -14,7 +14,7 @@ namespace BLL
             // Looked up on every call, so the window must be registered with the menu manager
             // before any of these methods run.
             var talentTreeWindow=Singleton<MenuManager>.Instance.GetWindow("TalentTreeWindow") as TalentTreeWindow;
-            (talentTreeWindow).TalentTree.Init("GT_Data_Role_Neodymium");
+            talentTreeWindow.TalentTree.Init("GT_Data_Role_Neodymium");
         }
         /// <summary>
         /// 显示金币
