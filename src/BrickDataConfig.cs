@@ -39,11 +39,11 @@ public class BrickDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         // The list follows the dictionary's enumeration order.
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -60,8 +60,8 @@ public class BrickDataConfig : DataConfig
         {
             // format is expected to be a BrickFormat; any other type gives null and the next line
             // throws.
-            BrickFormat a = format as BrickFormat;
-            data.Add(a.Numbering, format);
+            BrickFormat brick = format as BrickFormat;
+            data.Add(brick.Numbering, format);
         }
         return data;
     }

@@ -153,7 +153,7 @@ public abstract class DataConfig : ScriptableObject
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public virtual List<T> OnCalibrationList<T>(Dictionary<string, T> list) where T : Format
+    public virtual List<T> OnCalibrationList<T>(Dictionary<string, T> dict) where T : Format
     {
         // Base versions return empty collections; each subclass overrides them to copy its
         // entries.

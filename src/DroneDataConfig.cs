@@ -38,10 +38,10 @@ public class DroneDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -57,8 +57,8 @@ public class DroneDataConfig : DataConfig
         foreach (var format in list)
         {
             // Non-DroneFormat items become null and make Add throw.
-            DroneFormat a = format as DroneFormat;
-            data.Add(a.Numbering, format);
+            DroneFormat drone = format as DroneFormat;
+            data.Add(drone.Numbering, format);
         }
         return data;
     }

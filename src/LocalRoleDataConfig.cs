@@ -54,10 +54,10 @@ public class LocalRoleDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -72,9 +72,9 @@ public class LocalRoleDataConfig : DataConfig
         Dictionary<string, T> data = new Dictionary<string, T>();
         foreach (var format in list)
         {
-            // Each item must be a RoleFormat; otherwise a is null and Add throws.
-            RoleFormat a = format as RoleFormat;
-            data.Add(a.Numbering, format);
+            // Each item must be a RoleFormat; otherwise role is null and Add throws.
+            RoleFormat role = format as RoleFormat;
+            data.Add(role.Numbering, format);
         }
         return data;
     }

@@ -134,9 +134,9 @@ public class MenuManager : Singleton<MenuManager>
     public void CloseAll()
     {
         // Each window's Close also closes its popups; the stack is then emptied.
-        foreach (var vared in OpenWindowStack)
+        foreach (var window in OpenWindowStack)
         {
-            vared.Close();
+            window.Close();
         }
         OpenWindowStack.Clear();
     }

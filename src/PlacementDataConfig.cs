@@ -40,10 +40,10 @@ public class PlacementDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -58,9 +58,9 @@ public class PlacementDataConfig : DataConfig
         Dictionary<string, T> data = new Dictionary<string, T>();
         foreach (var format in list)
         {
-            // Items must be PlacementFormat, or a is null and Add throws.
-            PlacementFormat a = format as PlacementFormat;
-            data.Add(a.Numbering, format);
+            // Items must be PlacementFormat, or placement is null and Add throws.
+            PlacementFormat placement = format as PlacementFormat;
+            data.Add(placement.Numbering, format);
         }
         return data;
     }

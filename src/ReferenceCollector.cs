@@ -30,21 +30,21 @@ public class ReferenceCollector : MonoBehaviour, ISerializationCallbackReceiver
     /// <returns></returns>
     public T Get<T>(string key) where T : class
     {
-        if (!dict.TryGetValue(key, out Object dictionary))
+        if (!dict.TryGetValue(key, out Object dictValue))
         {
             return null;
         }
-        return dictionary as T;
+        return dictValue as T;
         
     }
 
     public Object GetObject(string key)
     {
-        if (!dict.TryGetValue(key, out Object dictionary))
+        if (!dict.TryGetValue(key, out Object dictValue))
         {
             return null;
         }
-        return dictionary;
+        return dictValue;
     }
 
     public void OnBeforeSerialize()

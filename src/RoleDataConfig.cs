@@ -41,10 +41,10 @@ public class RoleDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -59,8 +59,8 @@ public class RoleDataConfig : DataConfig
         Dictionary<string, T> data = new Dictionary<string, T>();
         foreach (var format in list)
         {
-            RoleFormat a = format as RoleFormat;
-            data.Add(a.Numbering, format);
+            RoleFormat role = format as RoleFormat;
+            data.Add(role.Numbering, format);
         }
         return data;
     }

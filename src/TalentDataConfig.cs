@@ -40,10 +40,10 @@ public class TalentDataConfig : DataConfig
     /// <summary>
     /// 校准至List格式
     /// </summary>
-    public override List<T> OnCalibrationList<T>(Dictionary<string, T> list)
+    public override List<T> OnCalibrationList<T>(Dictionary<string, T> dict)
     {
         List<T> data = new List<T>();
-        foreach (var format in list.Values)
+        foreach (var format in dict.Values)
         {
             data.Add(format);
         }
@@ -59,8 +59,8 @@ public class TalentDataConfig : DataConfig
         foreach (var format in list)
         {
             // Only TalentFormat items work; others become null and Add throws.
-            TalentFormat a = format as TalentFormat;
-            data.Add(a.Numbering, format);
+            TalentFormat talent = format as TalentFormat;
+            data.Add(talent.Numbering, format);
         }
         return data;
     }

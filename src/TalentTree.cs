@@ -27,7 +27,7 @@ public class TalentTree : MonoBehaviour
     {
         game = Contexts.sharedInstance.game;
         mRoleFormat = readDataConfigDAL.GetLocalRoleData(numbering);
-        var flag = true;
+        var allComplete = true;
         // TalentPoints is read by the same index as mTalents, so the role must list at least as
         // many points as there are talent nodes, in the same order.
         for (int cnt=0;cnt<mTalents.Count;cnt++)
@@ -35,16 +35,16 @@ public class TalentTree : MonoBehaviour
             var point = mRoleFormat.TalentPoints[cnt];
             var format = readDataConfigDAL.GetTalentData(point.Numbering);
             mTalents[cnt].Init(format, point.Points);
-            // flag stays true only if every normal talent is complete, which is what unlocks the
-            // awake talent.
-            flag &= mTalents[cnt].IsComplete;
+            // allComplete stays true only if every normal talent is complete, which is what
+            // unlocks the awake talent.
+            allComplete &= mTalents[cnt].IsComplete;
         }
 
         var awake = mRoleFormat.Awake;
         TalentFormat awakeFormat = readDataConfigDAL.GetTalentData(mRoleFormat.Awake.Numbering);
         // -1 tells the awake talent it is locked; otherwise it gets its saved points.
-        int point_2 = flag ? awake.Points : -1;
-        mAwake.Init(awakeFormat, point_2);
+        int awakePoints = allComplete ? awake.Points : -1;
+        mAwake.Init(awakeFormat, awakePoints);
 
         talentTreeWindowBLL.DisplayGold();
         // mTalents must hold at least one element, since the first talent is selected on open.
@@ -76,27 +76,27 @@ public class TalentTree : MonoBehaviour
         // mCurrentTalent must have been set, normally by selecting a talent, before this is
         // called.
         if(mCurrentTalent.TalentFormat.IsAwake) { OnAwakeTalent(); }
-        else { ActivateAwakeTalent(mCurrentTalent); }
+        else { ActivateTalent(mCurrentTalent); }
     }
 
     /// <summary>
     /// 激活天赋并刷新觉醒天赋
     /// </summary>
     /// <param name="talent">天赋</param>
-    private void ActivateAwakeTalent(Talent talent)
+    private void ActivateTalent(Talent talent)
     {
-        var flag = true;
+        var allComplete = true;
         var bought = talent.OnActivateTalent(mRoleFormat);
         // Completion is checked after the purchase, so buying the last level of the last talent
         // unlocks the awake talent at once.
         foreach (var element in mTalents)
         {
-            flag &= element.IsComplete;
+            allComplete &= element.IsComplete;
         }
 
         var awake = mRoleFormat.Awake;
         TalentFormat awakeFormat = readDataConfigDAL.GetTalentData(mRoleFormat.Awake.Numbering);
-        int point = flag ? awake.Points : -1;
+        int point = allComplete ? awake.Points : -1;
         // The awake talent is re-initialised from the saved role, so its display follows the new
         // completion state.
         mAwake.Init(awakeFormat, point);

@@ -8,10 +8,10 @@ namespace BLL
         public void MoveToTarget()
         {
             var context = Contexts.sharedInstance.game;
-            var monsterA = context.controllableEntity;
+            var role = context.controllableEntity;
             var camera = Camera.main.transform;
 
-            Vector3 pos = new Vector3(monsterA.position.x, camera.position.y, -10);
+            Vector3 pos = new Vector3(role.position.x, camera.position.y, -10);
 
             pos.x = Mathf.Max(context.camera.MinWidth,pos.x);
             pos.x = Mathf.Min(pos.x,context.camera.MaxWidth);

@@ -184,13 +184,13 @@ namespace BLL {
             BricksEnum brickEnum;
             PlacementsEnum placementEnum;
 
-            bool hasPassage = true;
+            bool isBlocked = true;
             Dictionary<BricksEnum, float> bricksTable = game.probabilityTable.BricksTable;
             Dictionary<PlacementsEnum, float> placementsTable = game.probabilityTable.PlacementsTable;
             // Keeps rerolling the whole row while the summed pass value is at least the column
             // count; the loop only ends once a row falls below that sum, so the pass-value tables
             // and odds must allow such a row or it never ends.
-            while (hasPassage) {
+            while (isBlocked) {
                 int totalPassValue = 0;
                 bricks = new List<BricksEnum>();
                 placements = new List<PlacementsEnum>();
@@ -207,7 +207,7 @@ namespace BLL {
                 }
                 // Example with 6 columns: a total of 5 ends the loop and the row is kept, while a
                 // total of 6 makes it roll again.
-                hasPassage = totalPassValue >= columns;
+                isBlocked = totalPassValue >= columns;
             }
         }
 

@@ -54,15 +54,15 @@ namespace BLL {
         /// </summary>
         public void ClearFloor(GameEntity entity) {
             ViewContainerComponent viewContainer = Contexts.sharedInstance.game.viewContainer;
-            List<int> detectieStack = entity.floor.Bricks;
+            List<int> instanceIDs = entity.floor.Bricks;
             // AddRange appends to the floor's own brick list, so that list also holds the
             // placement IDs afterwards.
-            detectieStack.AddRange(entity.floor.Placements);
-            foreach (int instanceID in detectieStack) {
+            instanceIDs.AddRange(entity.floor.Placements);
+            foreach (int instanceID in instanceIDs) {
                 // IDs no longer in the pool are skipped, so objects already destroyed cause no
                 // error.
-                if (viewContainer.EntityPool.TryGetValue(instanceID, out GameEntity detect)) {
-                    detect.Destroy();
+                if (viewContainer.EntityPool.TryGetValue(instanceID, out GameEntity objectEntity)) {
+                    objectEntity.Destroy();
                 }
             }
         }

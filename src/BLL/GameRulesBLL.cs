@@ -297,14 +297,14 @@ namespace BLL
 
             // Creator is the entity passed to FireBullet, and it decides which side the bullet can
             // hurt.
-            var mosterEntity = bulletEntity.bullet.Creator;
-            if (mosterEntity.isMonster && objectEntity.isControllable)       //如果是怪物发射子弹,伤害角色
+            var creatorEntity = bulletEntity.bullet.Creator;
+            if (creatorEntity.isMonster && objectEntity.isControllable)       //如果是怪物发射子弹,伤害角色
             {
-                AttackPlayer(mosterEntity);
+                AttackPlayer(creatorEntity);
             }
-            else if (mosterEntity.isControllable && objectEntity.isMonster)      //如是角色攻击怪物
+            else if (creatorEntity.isControllable && objectEntity.isMonster)      //如是角色攻击怪物
             {
-                float damage = (int)(mosterEntity.attribute.AttackPower.Value - objectEntity.attribute.AttackDefense.Value);
+                float damage = (int)(creatorEntity.attribute.AttackPower.Value - objectEntity.attribute.AttackDefense.Value);
                 // Bullet damage is a tenth of stomp damage, with a minimum of 0.1: attack 12
                 // against defence 2 gives 1.0.
                 damage = Mathf.Max(1, damage) / 10.0f;
@@ -478,20 +478,20 @@ namespace BLL
                     break;
 
                 case BricksEnum.ToxicBrick:         //毒砖
-                    int oxygen1 = (int)component.AttackPower.Value;
-                    playerEntity.attribute.OxygenValue.Minus(oxygen1);
+                    int damage = (int)component.AttackPower.Value;
+                    playerEntity.attribute.OxygenValue.Minus(damage);
 
-                    specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Injuried, $"-{oxygen1}");
+                    specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Injuried, $"-{damage}");
                     game.PlayAudio(entity.audio, "GT_Audio_Environment_PoisonGas");
                     game.PlaySpecialEffect(entity.specialEffect, "GT_Prefab_Effect_PoisonGas");
                     playerEntity.ReplaceAnimation("Injuried", string.Empty);
                     break;
 
                 case BricksEnum.OxygenBrick:        //吸氧砖
-                    int oxygen2 = (int)component.OxygenValue.Value;
-                    playerEntity.attribute.OxygenValue.Add(oxygen2);
+                    int oxygen = (int)component.OxygenValue.Value;
+                    playerEntity.attribute.OxygenValue.Add(oxygen);
 
-                    specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Recover, $"+{oxygen2}");
+                    specialEffectBLL.CreateValueDisplay(playerEntity, ValueDisplayType.Recover, $"+{oxygen}");
                     game.PlayAudio(entity.audio, "GT_Audio_Environment_TreatOxygen");
                     game.PlaySpecialEffect(entity.specialEffect, "GT_Prefab_Effect_DamagedOxygen");
                     break;

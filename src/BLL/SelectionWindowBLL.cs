@@ -18,9 +18,9 @@ namespace BLL
         {
             // Each role code becomes a UI prefab code named after the role with "RoleCard"
             // appended, keeping the role's id.
-            foreach (var i in roles)
+            foreach (var role in roles)
             {
-                Numbering.Analyze.Disassemble(i, out var type, out var attribute, out var name, out var id_10);
+                Numbering.Analyze.Disassemble(role, out var type, out var attribute, out var name, out var id_10);
 
                 name += "RoleCard";
                 var numbering = Numbering.Analyze.Get(Numbering.NumberingType.Prefab, Numbering.NumberingAttribute.UI, name, id_10);

@@ -41,33 +41,33 @@ namespace Common
         public static T RandomProbability<T>(Dictionary<T, float> probability, FilterFunction<T> action = null)
         {
             var sum = 0.0f;
-            var sum2 = 0.0f;
+            var cumulative = 0.0f;
 
             // Keys are enumerated from this copy because the loop writes into probability, which
             // would break enumerating it directly.
-            var probability2 = new Dictionary<T, float>(probability);
-            var probability3 = new Dictionary<T, float>();
+            var probabilityCopy = new Dictionary<T, float>(probability);
+            var thresholds = new Dictionary<T, float>();
 
             foreach (var type in probability.Keys)
             {
                 sum = sum + probability[type];
             }
 
-            foreach (var type in probability2.Keys)
+            foreach (var type in probabilityCopy.Keys)
             {
                 // Leaves the caller's dictionary holding normalised weights. Weights 1 and 3
                 // become 0.25 and 0.75, with cumulative thresholds 0.25 and 1.
                 probability[type] = probability[type] / sum;
-                sum2 = sum2 + probability[type];
-                probability3.Add(type, sum2);
+                cumulative = cumulative + probability[type];
+                thresholds.Add(type, cumulative);
             }
 
             // Choose a random number between 0 and 1.
             var random = UnityEngine.Random.Range(0f, 1f);
 
-            foreach (var type in probability3.Keys)
+            foreach (var type in thresholds.Keys)
             {
-                if (random <= probability3[type])
+                if (random <= thresholds[type])
                 {
                     // A key the filter rejects passes to the next threshold above random. If none
                     // is accepted, or the weights sum to 0, default is returned.
